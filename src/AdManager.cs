@@ -226,9 +226,8 @@ public class AdManager : MonoBehaviour   // Important Script
 					}
 				}
 				
-				// This banner draw compares against bOnPlayingShowAfterCount, so the main-menu
-				// banner rate follows that value.
-				if(AdConstants.bOnPlayingShowAfterCount >= findRandomNumber())
+				// The banner draw uses the main-menu banner threshold.
+				if(AdConstants.bOnMainMenuShowAfterCount >= findRandomNumber())
 				{
 					AdConstants.shouldBannerAdDisplay = true;
 					for(int i=1;i<5;i++)
@@ -551,6 +550,7 @@ public class AdManager : MonoBehaviour   // Important Script
 
 	public void HideBannerAds()
 	{
+		GameObject.FindGameObjectWithTag ("UI").GetComponent<AdmobUIManager>().HideAdmobBanner();
 	}
 
 	/// <summary>
@@ -737,10 +737,9 @@ public class AdManager : MonoBehaviour   // Important Script
 		}
 		if(AdConstants.moreScreensFeatureGameLink!=string.Empty)
 		{
-			// The same field serves here as both the priority string and the URL passed to
-			// OpenURL.
+			// The priority string decides whether the link opens, and moreGamesFeatureLink holds the URL.
 			if(int.Parse (AdConstants.moreScreensFeatureGameLink)==AdConstants.adPriorityNumber && AdConstants.shouldAdDisplay)
-				Application.OpenURL(AdConstants.moreScreensFeatureGameLink);
+				Application.OpenURL(AdConstants.moreGamesFeatureLink);
 		}
 		
 	}

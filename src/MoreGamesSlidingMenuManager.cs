@@ -54,7 +54,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour {
 	
 	public void rateusButtonClicked() 
 	{
-		ControllerScript.hasUserRatedApp();
+		ControllerScript.userHasRatedApp();
 		
 		Application.OpenURL(GameConstants.ratepopubUrl);
 	}

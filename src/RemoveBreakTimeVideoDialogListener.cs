@@ -38,7 +38,7 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour {
 
 		} else if (gameObject.transform.parent.gameObject.name == "RemoveAdsDialog(Clone)") {
 			GameBillingManager.itemPurchaseSuccessfullEvent += InappPurchaseSuccessfull;
-			GameBillingManager.purchase (GameConstants.INAPPKEY_UNLIMITED_ENERGY);
+			GameBillingManager.purchase ("basketball2015.removeads");
 		}
 	}
 	

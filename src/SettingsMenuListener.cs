@@ -60,8 +60,8 @@ public class SettingsMenuListener : MonoBehaviour
 	{
 		isKnockoutAlertDialog = true;
 		
-		// Handlers are added on every call and never removed here, so each repeated call adds
-		// another one.
+		// Handlers are added on every call and removed in OnDestroy; each repeated call while the
+		// menu is open adds another one.
 		AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 		AlertDialogManager.AlertDialogCancelButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 		AlertDialogManager.descriptionText = "All your progress will be lost ? ";
@@ -188,5 +188,11 @@ public class SettingsMenuListener : MonoBehaviour
 		// The main menu may be absent when settings is opened from another screen.
 		if(mainMenuObject != null)
 			Destroy(mainMenuObject);
+	}
+
+	private void OnDestroy()
+	{
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
+		AlertDialogManager.AlertDialogCancelButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 	}
 }

@@ -37,10 +37,10 @@ public class ShopDialogListener : MonoBehaviour {
 			
 		} else if (gameObject.transform.parent.gameObject.name == "RemoveAdsDialog(Clone)") {
 			GameBillingManager.itemPurchaseSuccessfullEvent += InappPurchaseSuccessfull;
-			GameBillingManager.purchase (GameConstants.INAPPKEY_UNLIMITED_ENERGY);
+			GameBillingManager.purchase ("basketball2015.removeads");
 		} else if( gameObject.transform.parent.gameObject.name == "RemoveBreakTimeVideoDialog(Clone)") {
 			GameBillingManager.itemPurchaseSuccessfullEvent += InappPurchaseSuccessfull;
-			GameBillingManager.purchase (GameConstants.INAPPKEY_UNLIMITED_ENERGY);
+			GameBillingManager.purchase ("basketball2015.removeads");
 		}
 	}
 

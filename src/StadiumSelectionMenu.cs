@@ -124,8 +124,7 @@ public class StadiumSelectionMenu : MonoBehaviour
 	{
 		if(isStadium2Unlock)
 		{
-			// Both branches charge the same stadium 3 price.
-			GameConstants.updateCoins(GameConstants.getCoins() - GameConstants.coinsToUnlockStadium3);
+			GameConstants.updateCoins(GameConstants.getCoins() - GameConstants.coinsToUnlockStadium2);
 			ControllerScript.unlockStadium("stadium2");
 			ControllerScript.setCurrentSelectedStadium(2);
 			Destroy(lockStadium_2);

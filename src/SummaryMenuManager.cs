@@ -96,7 +96,7 @@ public class SummaryMenuManager : MonoBehaviour
 			GameObject uiObject =  GameObject.FindGameObjectWithTag("UI");
 			if(uiObject != null)
 			{
-				AdConstants.currentState = AdConstants.States.OnGameOver;
+				AdConstants.currentState = AdConstants.States.OnGameover;
 				GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
 			}
 			Destroy (transform.root.gameObject);

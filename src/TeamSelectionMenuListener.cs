@@ -18,7 +18,7 @@ public class TeamSelectionMenuListener : MonoBehaviour {
            prevSelectedTeam = GameConstants.mySelectedTeam;
            arrayOfTeamLogo = ControllerScript.getArrayOfTeams();
             // With no team yet, the first team in the list is used.
-            if(GameConstants.mySelectedTeam == null)
+            if(string.IsNullOrEmpty(GameConstants.mySelectedTeam))
             {
                 GameConstants.mySelectedTeam = arrayOfTeamLogo[0];
                 
@@ -31,11 +31,11 @@ public class TeamSelectionMenuListener : MonoBehaviour {
         {
             if(gameObject.name.Equals("DownArrow_1"))
             {
-                TeamSelectionManager.instance.selectNextTeam(1);
+                downArrowClicked();
             }
             else if(gameObject.name.Equals("UpArrow_1"))
             {
-                TeamSelectionManager.instance.selectPreviousTeam(1);
+                upArrowClicked();
             }
             else if(gameObject.name.Equals("StartButton"))
             {

@@ -1,0 +1,5 @@
+public class GameStatsScript {
+
+	public static int ownTeamGoals;
+	public static int otherTeamGoals;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TorunametManagerScript : MonoBehaviour {
+
+	public static TorunametManagerScript instance;
+
+	void Awake()
+	{
+		instance = this;
+	}
+}

@@ -1,0 +1,4 @@
+public class UnityAdUIManager : NetworkAdUIManager
+{
+	public void PlayAVideo() { ShowOrRequest(AdNetwork.UnityAds, "video"); }
+}

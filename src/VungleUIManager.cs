@@ -1,0 +1,4 @@
+public class VungleUIManager : NetworkAdUIManager
+{
+	public void ShowVideo() { ShowOrRequest(AdNetwork.Vungle, "video"); }
+}
