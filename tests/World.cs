@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -26,17 +27,28 @@ public abstract class World : IDisposable
 		File.Delete(prefsFile);
 	}
 
-	protected static void Restart()
+	static World()
 	{
-		Type[] types = typeof(MenuManager).Assembly.GetTypes();
-		foreach (Type type in types)
-			if (!type.ContainsGenericParameters)
-				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-					if (!field.IsLiteral && !field.IsInitOnly)
-						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		foreach (Type type in types)
-			if (!type.ContainsGenericParameters && type.TypeInitializer != null)
-				type.TypeInitializer.Invoke(null, null);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-first-load.txt"));
+		foreach (Type type in Types())
+			RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+	}
+
+	static IEnumerable<Type> Types()
+	{
+		return Array.FindAll(typeof(MenuManager).Assembly.GetTypes(), type => !type.ContainsGenericParameters);
+	}
+
+	/// <summary>Every static of the game and its stand-ins back to its initial value.</summary>
+	protected static unsafe void Restart()
+	{
+		foreach (Type type in Types())
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!field.IsLiteral && !field.IsInitOnly)
+					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+		foreach (Type type in Types())
+			if (type.TypeInitializer != null)
+				((delegate*<void>)type.TypeInitializer.MethodHandle.GetFunctionPointer())();
 	}
 
 	protected static GameObject Open(string path)
