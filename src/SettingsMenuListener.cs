@@ -60,8 +60,9 @@ public class SettingsMenuListener : MonoBehaviour
 	{
 		isKnockoutAlertDialog = true;
 		
-		// Handlers are added on every call and removed in OnDestroy; each repeated call while the
-		// menu is open adds another one.
+		// Removing before adding keeps one subscription on repeated calls; OnDestroy removes it.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
+		AlertDialogManager.AlertDialogCancelButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 		AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 		AlertDialogManager.AlertDialogCancelButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 		AlertDialogManager.descriptionText = "All your progress will be lost ? ";
@@ -76,6 +77,8 @@ public class SettingsMenuListener : MonoBehaviour
 		
 		isKnockoutAlertDialog = false;
 
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
+		AlertDialogManager.AlertDialogCancelButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 		AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 		AlertDialogManager.AlertDialogCancelButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 		AlertDialogManager.descriptionText = "All your progress will be lost ? ";
