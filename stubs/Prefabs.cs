@@ -89,21 +89,11 @@ public static class Prefabs
 		} },
 		{ "SubMenus/MatchEndMenu_Quick", root => {
 			MatchEndMenuManager menu = root.AddComponent<MatchEndMenuManager>();
-			menu.goalsLabel = Label(root, "Goals");
-			menu.team1Label = Label(root, "Team1");
-			menu.team2Label = Label(root, "Team2");
-			menu.coinsEarn = CountingLabel(root);
-			menu.team1Sprite = Sprite(root, "Team1Flag");
-			menu.team2Sprite = Sprite(root, "Team2Flag");
+			MatchEndWidgets(root, out menu.goalsLabel, out menu.team1Label, out menu.team2Label, out menu.coinsEarn, out menu.team1Sprite, out menu.team2Sprite);
 		} },
 		{ "SubMenus/MatchEndMenu_Knockout", root => {
 			KnockoutMatchEndMenuManager menu = root.AddComponent<KnockoutMatchEndMenuManager>();
-			menu.goalsLabel = Label(root, "Goals");
-			menu.team1Label = Label(root, "Team1");
-			menu.team2Label = Label(root, "Team2");
-			menu.coinsEarn = CountingLabel(root);
-			menu.team1Sprite = Sprite(root, "Team1Flag");
-			menu.team2Sprite = Sprite(root, "Team2Flag");
+			MatchEndWidgets(root, out menu.goalsLabel, out menu.team1Label, out menu.team2Label, out menu.coinsEarn, out menu.team1Sprite, out menu.team2Sprite);
 			menu.nextMatchButton = Child(root, "NextMatchButton");
 			Child(menu.nextMatchButton, "NextMatchArrow");
 			menu.restartMatchButton = Child(root, "RestartMatchButton");
@@ -196,11 +186,16 @@ public static class Prefabs
 		return Child(parent, name).AddComponent<UISprite>();
 	}
 
-	static UILabel CountingLabel(GameObject parent)
+	/// <summary>The widgets both match-end menus show; the coins label also counts up.</summary>
+	static void MatchEndWidgets(GameObject root, out UILabel goals, out UILabel team1, out UILabel team2, out UILabel coins, out UISprite flag1, out UISprite flag2)
 	{
-		UILabel label = Label(parent, "CoinsEarn");
-		label.gameObject.AddComponent<NGUICountingLabelScript>();
-		return label;
+		goals = Label(root, "Goals");
+		team1 = Label(root, "Team1");
+		team2 = Label(root, "Team2");
+		coins = Label(root, "CoinsEarn");
+		coins.gameObject.AddComponent<NGUICountingLabelScript>();
+		flag1 = Sprite(root, "Team1Flag");
+		flag2 = Sprite(root, "Team2Flag");
 	}
 
 	/// <summary>The purchase scripts sit on a child and test their parent's clone name.</summary>
