@@ -90,16 +90,13 @@ namespace UnityEngine
 		internal static void Spawn(GameObject root)
 		{
 			roots.Add(root);
-			List<GameObject> all = Hierarchy(root);
-			foreach (GameObject go in all)
-				go.live = true;
-			foreach (GameObject go in all)
+			foreach (GameObject go in Hierarchy(root))
 				foreach (Component c in go.components.ToArray())
 					if (!c.destroyed)
 						Wake(c);
 		}
 
-		internal static void Wake(Component c)
+		static void Wake(Component c)
 		{
 			if (!(c is MonoBehaviour))
 				return;
@@ -128,7 +125,6 @@ namespace UnityEngine
 			foreach (GameObject go in all)
 			{
 				go.destroyed = true;
-				go.live = false;
 				foreach (Component c in go.components)
 					c.destroyed = true;
 			}

@@ -47,7 +47,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal System.Func<GameObject> build;
 		internal bool keep;
-		internal bool live;
 		bool active = true;
 
 		public GameObject(string name)
@@ -76,8 +75,6 @@ namespace UnityEngine
 			T component = new T();
 			component.owner = this;
 			components.Add(component);
-			if (live)
-				Engine.Wake(component);
 			return component;
 		}
 
