@@ -56,7 +56,8 @@ public class AdConstants
 	public static float fOnMainMenuShowAfterCount = 0.3f, bOnMainMenuShowAfterCount = 1f;
 	public static string fOnMainMenuAdmobFullScreen = "1", fOnMainMenuChartbhoost = "2", fOnMainMenuUnityAdVideo = "3", fOnMainMenuAdColonyVideo = "4";
 	public static string fOnMainMenuVungleVideo = "5", fOnMainMenuPlayhaven = "6", fOnMainMenuChartbhoostVideoAd = "", fOnMainMenuAmazonFullScreen = "";
-	public static string bOnMainMenuAdmob = "1", bOnMainMenuAmazon = "";
+	// The main menu has no banner of its own: BOnMainMenuAd only takes the match's banner off.
+	public static string bOnMainMenuAdmob = "", bOnMainMenuAmazon = "";
 
 	// OnMoreScreens
 	public static string moreScreensChartbhoost = "1", moreScreensDeveloperAccountLink = "2";

@@ -35,6 +35,12 @@ public class GameConstants {
 
 	public static int CURRENT_ROUND_NUMBER = 1;
 
+	// Read when the class loads, as the knockout number is, so a restart resumes the tournament.
+	static GameConstants()
+	{
+		LoadtournamentStaticVariablesValue();
+	}
+
 	public static int getCoins()
 	{
 		return PlayerPrefs.GetInt("coins", 0);

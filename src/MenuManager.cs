@@ -12,6 +12,7 @@ public class MenuManager : MonoBehaviour {
 
 	void Start()
 	{
+		AudioListener.volume = ControllerScript.isSoundOn() ? 1 : 0;
 		switch (state) {
 		case MenuState.MAIN_MENU:
 			Instantiate(Resources.Load("Menus/MainMenu"));

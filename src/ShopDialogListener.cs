@@ -31,6 +31,7 @@ public class ShopDialogListener : MonoBehaviour {
 	}
 
 	public void confirmPurchaseButtonClicked() {
+		GameBillingManager.itemPurchaseSuccessfullEvent -= InappPurchaseSuccessfull;
 		if (gameObject.transform.parent.gameObject.name == "UnlimitedEnergyDialog(Clone)") {
 			GameBillingManager.itemPurchaseSuccessfullEvent += InappPurchaseSuccessfull;
 			GameBillingManager.purchase (GameConstants.INAPPKEY_UNLIMITED_ENERGY);

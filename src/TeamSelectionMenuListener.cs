@@ -112,8 +112,10 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 				GameAnalyticsManager.SendCustomEvent("teamSelectionMenu:firstTeam:" + GameConstants.mySelectedTeam);
 				OpenSelectionMenu();
 			}else if(!prevSelectedTeam.Equals(GameConstants.mySelectedTeam)){
-				// Handlers are added for each dialog shown and removed in OnDestroy, so a
-				// destroyed menu gets no later callbacks.
+				// Removed before they are added, so a dialog shown again keeps one pair; OnDestroy
+				// removes it, so a destroyed menu gets no later callbacks.
+				AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
+				AlertDialogManager.AlertDialogCancelButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 				AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 				AlertDialogManager.AlertDialogCancelButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogCancelButtonClicked);
 				AlertDialogManager.descriptionText = "knockouts, tournaments will be reset. ? ";
@@ -149,10 +151,11 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 		}
 
 		/// <summary>
-		/// Cancel leaves the saved team unchanged but still moves on.
+		/// Cancel puts the saved team back in memory and still moves on.
 		/// </summary>
 		private void AlertDialogCancelButtonClicked()
 		{
+			GameConstants.mySelectedTeam = prevSelectedTeam;
 			OpenSelectionMenu();
 
 		} 

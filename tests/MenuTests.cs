@@ -140,7 +140,8 @@ public class MenuTests : World
 		Assert.Equal(teams[1], SavedTeam());
 	}
 
-	// Confirm saves the new team and resets knockout and tournament; cancel keeps all.
+	// Confirm saves the new team and resets knockout and tournament; cancel keeps all. A closed
+	// alert and a second Next still answer once.
 	[Theory]
 	[InlineData("confirmButtonClicked", "USA", 0)]
 	[InlineData("cancelButtonClicked", "Spain", 2)]
@@ -154,11 +155,12 @@ public class MenuTests : World
 		Click("TeamSelectMenu", "sliderFlagButtonClicked", Live("USA"));
 		Click("TeamSelectMenu", "nextButtonClicked");
 		Assert.Equal("Spain", SavedTeam());
+		Click("AlertDialog", "closeButtonClicked");
+		Click("TeamSelectMenu", "nextButtonClicked");
 		Click("AlertDialog", answer);
 		Only("SelectionMenu");
-		Assert.Equal(saved, SavedTeam());
+		Assert.Equal((saved, saved), (SavedTeam(), GameConstants.mySelectedTeam));
 		Restart();
-		GameConstants.LoadtournamentStaticVariablesValue();
 		Assert.Equal((progress, progress), (GameConstants.knockoutMatchNumber, GameConstants.tournamentMatchNumber));
 	}
 
@@ -261,6 +263,9 @@ public class MenuTests : World
 		Toggle();
 		Assert.Equal((0f, false, false), (AudioListener.volume, ControllerScript.isSoundOn(), ControllerScript.isFacebookSharingEnabled()));
 		Click("SettingsMenu", "CloseDialog");
+		Restart();
+		Menu();
+		Assert.Equal(0f, AudioListener.volume);
 		Open("SubMenus/SettingsMenu");
 		Toggle();
 		Assert.Equal((1f, true, true), (AudioListener.volume, ControllerScript.isSoundOn(), ControllerScript.isFacebookSharingEnabled()));
@@ -277,11 +282,14 @@ public class MenuTests : World
 		}
 		Open("SubMenus/SettingsMenu");
 		GameConstants.knockoutMatchNumber = GameConstants.tournamentMatchNumber = 2;
+		GameConstants.tournamentPlayingTeams.Add(new tournamentTeam("USA", 0, 0, false, 0, 0, 0, false));
 		Reset("ResetKnockout", "confirmButtonClicked");
 		Reset("ResetTournament", "confirmButtonClicked");
 		Restart();
-		GameConstants.LoadtournamentStaticVariablesValue();
-		Assert.Equal((2, 2), (GameConstants.knockoutMatchNumber, GameConstants.tournamentMatchNumber));
+		Open("SubMenus/SettingsMenu");
+		Reset("ResetTournament", "confirmButtonClicked");
+		Restart();
+		Assert.Equal((2, 2, 1), (GameConstants.knockoutMatchNumber, GameConstants.tournamentMatchNumber, GameConstants.tournamentPlayingTeams.Count));
 		Open("SubMenus/SettingsMenu");
 		Reset("ResetKnockout", "cancelButtonClicked");
 		Assert.Equal((0, 2), (GameConstants.knockoutMatchNumber, GameConstants.tournamentMatchNumber));
@@ -389,7 +397,7 @@ public class MenuTests : World
 		Only("");
 	}
 
-	// Paid remove-ads turns ads off; the break-time dialog then opens the summary.
+	// Paid remove-ads (after an unpaid tap) turns ads off; the break-time dialog then opens one summary.
 	[Theory]
 	[InlineData("RemoveAdsDialog", "confirmPurchase", "")]
 	[InlineData("RemoveBreakTimeVideoDialog", "confirmPurchase", "SummaryMenu")]
@@ -397,11 +405,13 @@ public class MenuTests : World
 	[InlineData("RemoveBreakTimeVideoDialog", "closeDialog", "SummaryMenu")]
 	public void ShopDialogsRemoveAdsAndOpenTheSummary(string dialog, string button, string menus)
 	{
-		Billing.MarkPaid(RemoveAds);
-		Open("SubMenus/" + dialog);
-		Press("Dialog", button + "ButtonClicked");
 		bool bought = button == "confirmPurchase";
-		Assert.Equal(bought ? RemoveAds : "", string.Join(",", Billing.purchaseRequests));
+		Open("SubMenus/" + dialog);
+		if (bought)
+			Press("Dialog", "confirmPurchaseButtonClicked");
+		Billing.MarkPaid(RemoveAds);
+		Press("Dialog", button + "ButtonClicked");
+		Assert.Equal(bought ? RemoveAds + "," + RemoveAds : "", string.Join(",", Billing.purchaseRequests));
 		Assert.Equal(bought, !StoreItemsManagerScript.shouldDisplayAds());
 		Only(menus);
 	}
