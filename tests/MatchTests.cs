@@ -319,7 +319,6 @@ public class MatchTests : World
 		Press("LostMenu(Clone)", "QuitTournament");
 		Assert.Contains("MainMenu(Clone)", Roots());
 		Restart();
-		GameConstants.LoadtournamentStaticVariablesValue();
 		Assert.Equal(0, GameConstants.tournamentMatchNumber);
 		Assert.Empty(GameConstants.tournamentPlayingTeams);
 	}
