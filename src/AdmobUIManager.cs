@@ -46,8 +46,13 @@ public class AdmobUIManager : MonoBehaviour {
 	#region ---- ADMOB BANNER
 
 	public void loadBannerAdmob() { 
-		// Every call creates a new BannerView and overwrites the field, so only the newest banner
-		// can be shown or hidden here.
+		// Every call creates a new BannerView; the one held before is destroyed with its handlers
+		// off, so it leaves the screen and its load cannot mark the new one ready.
+		if (this.bannerView != null) {
+			this.bannerView.AdLoaded -= HandleAdLoaded;
+			this.bannerView.AdFailedToLoad -= HandleAdFailedToLoad;
+			this.bannerView.Destroy ();
+		}
 		this.bannerView = new BannerView (AdConstants.admobBannerId, AdSize.SmartBanner, AdPosition.Top);
 		this.request = new AdRequest.Builder().Build();
 		this.bannerView.LoadAd (request);

@@ -124,7 +124,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour {
 
 	}
 
-	private void onDestroy()
+	private void OnDestroy()
 	{
 		if(Application.loadedLevelName.Equals("Basket_Match"))
 		{

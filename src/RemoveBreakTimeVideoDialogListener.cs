@@ -32,6 +32,7 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour {
 	}
 	
 	public void confirmPurchaseButtonClicked() {
+		GameBillingManager.itemPurchaseSuccessfullEvent -= InappPurchaseSuccessfull;
 		if (gameObject.transform.parent.gameObject.name == "UnlimitedEnergyDialog(Clone)") {
 			GameBillingManager.itemPurchaseSuccessfullEvent += InappPurchaseSuccessfull;
 			GameBillingManager.purchase (GameConstants.INAPPKEY_UNLIMITED_ENERGY);
@@ -58,10 +59,12 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any destruction, whether by close or by purchase, restores game time.
+	/// Any destruction, whether by close or by purchase, restores game time and drops the purchase
+	/// handler, so later purchases do not reach a destroyed dialog.
 	/// </summary>
 	void OnDestroy(){
 				Time.timeScale = 1;
+		GameBillingManager.itemPurchaseSuccessfullEvent -= InappPurchaseSuccessfull;
 		}
 
 }

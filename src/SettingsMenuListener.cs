@@ -150,12 +150,12 @@ public class SettingsMenuListener : MonoBehaviour
 	{
 		if(isKnockoutAlertDialog)
 		{
-			GameConstants.SaveKnockoutStaticVariablesValue();
+			GameConstants.KnockoutQuitAndResetStaticVariables();
 			
 		}
 		else
 		{
-			GameConstants.SavetournamentStaticVariablesValue();
+			GameConstants.tournamentQuitAndResetStaticVariables();
 			
 		}
 		MenuManager.state = MenuManager.MenuState.SETTING_MENU;
@@ -165,13 +165,13 @@ public class SettingsMenuListener : MonoBehaviour
 	{
 		if(isKnockoutAlertDialog)
 		{
-			// Cancel is the path that wipes progress; confirm saves the current values.
-			GameConstants.KnockoutQuitAndResetStaticVariables();
+			// Cancel keeps the progress and saves it as it is; confirm wipes it, as the dialog warns.
+			GameConstants.SaveKnockoutStaticVariablesValue();
 			
 		}
 		else
 		{
-			GameConstants.tournamentQuitAndResetStaticVariables();
+			GameConstants.SavetournamentStaticVariablesValue();
 			
 		}
 		MenuManager.state = MenuManager.MenuState.SETTING_MENU;

@@ -66,7 +66,9 @@ public class ShopDialogListener : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		// Unsubscribes so that later purchase events do not reach a destroyed dialog.
+		// Unsubscribes so that later purchase events do not reach a destroyed dialog, and restores
+		// the game time that pauseGame stopped.
 		GameBillingManager.itemPurchaseSuccessfullEvent -= InappPurchaseSuccessfull;
+		Time.timeScale = 1;
 	}
 }

@@ -24,6 +24,7 @@ public class TeamSelectionMenuListener : MonoBehaviour {
                 
             }
 			team1Logo.spriteName = GameConstants.mySelectedTeam;
+			indexOfTeam1 = System.Array.IndexOf(arrayOfTeamLogo, GameConstants.mySelectedTeam);
 
         }
 
@@ -136,6 +137,7 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 			team1Logo.spriteName = flag.name;
 			teamName.text = flag.name;
 			GameConstants.mySelectedTeam = flag.name;
+			indexOfTeam1 = System.Array.IndexOf(arrayOfTeamLogo, flag.name);
 		}
 		
 		

@@ -66,6 +66,12 @@ namespace GoogleMobileAds.Api
 			if (onScreen == this)
 				onScreen = null;
 		}
+
+		public void Destroy()
+		{
+			Debug.Log("Admob banner destroyed: " + unitId);
+			Hide();
+		}
 	}
 
 	public class InterstitialAd

@@ -128,7 +128,7 @@ public class AdsTests : World
 		Assert.Equal(new[] { AdConstants.admobIntersitialId }, InterstitialAd.shown);
 	}
 
-	/// J4: the first call loads, the next shows once per load; HideBannerAds hides the banner.
+	/// J4: the first call loads, the next shows once per load; HideBannerAds hides the banner, also after a reload.
 	[Fact]
 	public void AdmobLoadsThenShowsOncePerLoad()
 	{
@@ -146,6 +146,11 @@ public class AdsTests : World
 		Assert.Equal(new[] { AdConstants.admobIntersitialId }, InterstitialAd.shown);
 		ads.HideBannerAds();
 		admob.showAdmobBanner();
+		Assert.Null(BannerView.onScreen);
+		Engine.Step();
+		admob.showAdmobBanner();
+		admob.showAdmobBanner();
+		ads.HideBannerAds();
 		Assert.Null(BannerView.onScreen);
 	}
 

@@ -271,9 +271,9 @@ public class MenuTests : World
 		Assert.Equal((1f, true, true), (AudioListener.volume, ControllerScript.isSoundOn(), ControllerScript.isFacebookSharingEnabled()));
 	}
 
-	// Confirm saves, cancel wipes; a closed menu's handlers must not run.
+	// Confirm wipes, cancel saves; a closed menu's handlers must not run.
 	[Fact]
-	public void SettingsResetConfirmSavesCancelWipes()
+	public void SettingsResetConfirmWipesCancelSaves()
 	{
 		void Reset(string which, string answer)
 		{
@@ -283,23 +283,23 @@ public class MenuTests : World
 		Open("SubMenus/SettingsMenu");
 		GameConstants.knockoutMatchNumber = GameConstants.tournamentMatchNumber = 2;
 		GameConstants.tournamentPlayingTeams.Add(new tournamentTeam("USA", 0, 0, false, 0, 0, 0, false));
-		Reset("ResetKnockout", "confirmButtonClicked");
-		Reset("ResetTournament", "confirmButtonClicked");
+		Reset("ResetKnockout", "cancelButtonClicked");
+		Reset("ResetTournament", "cancelButtonClicked");
 		Restart();
 		Open("SubMenus/SettingsMenu");
-		Reset("ResetTournament", "confirmButtonClicked");
+		Reset("ResetTournament", "cancelButtonClicked");
 		Restart();
 		Assert.Equal((2, 2, 1), (GameConstants.knockoutMatchNumber, GameConstants.tournamentMatchNumber, GameConstants.tournamentPlayingTeams.Count));
 		Open("SubMenus/SettingsMenu");
-		Reset("ResetKnockout", "cancelButtonClicked");
+		Reset("ResetKnockout", "confirmButtonClicked");
 		Assert.Equal((0, 2), (GameConstants.knockoutMatchNumber, GameConstants.tournamentMatchNumber));
-		Reset("ResetTournament", "cancelButtonClicked");
+		Reset("ResetTournament", "confirmButtonClicked");
 		GameConstants.LoadtournamentStaticVariablesValue();
 		Assert.Equal(0, GameConstants.tournamentMatchNumber);
 		Click("SettingsMenu", "CloseDialog");
 		GameConstants.tournamentMatchNumber = 2;
 		Open("SubMenus/AlertDialog");
-		Click("AlertDialog", "cancelButtonClicked");
+		Click("AlertDialog", "confirmButtonClicked");
 		Assert.Equal(2, GameConstants.tournamentMatchNumber);
 	}
 
@@ -395,6 +395,7 @@ public class MenuTests : World
 		Press("Dialog", "confirmPurchaseButtonClicked");
 		Assert.True(StoreItemsManagerScript.isUnlimitedEnergyUnlocked());
 		Only("");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	// Paid remove-ads (after an unpaid tap) turns ads off; the break-time dialog then opens one summary.
