@@ -75,12 +75,12 @@ public class MainMenuListener : MonoBehaviour {
 	public void MoreGamesButtonClicked() 
 	{
 			
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI"); 
+		GameObject uiObject = GameObject.FindGameObjectWithTag("UI"); 
 
-		if(gameObject != null)
+		if(uiObject != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnMoreScreens;
-			gameObject.GetComponent<AdManager>().ChangeState();
+			uiObject.GetComponent<AdManager>().ChangeState();
 		}
 
 	}

@@ -41,11 +41,11 @@ public class MapSelectionMenuListener : MonoBehaviour {
 
 	public void backButtonClicked() 
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI"); 
+		GameObject uiObject = GameObject.FindGameObjectWithTag("UI"); 
 		
 		// The ad state changes only when an object tagged UI exists; the main menu opens either
 		// way.
-		if(gameObject != null)
+		if(uiObject != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnMainMenu;
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();

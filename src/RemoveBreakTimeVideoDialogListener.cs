@@ -10,9 +10,9 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour {
 		// the game is already paused.
 		Invoke ("pauseGame", 0.6f);
 		
-		GameObject game = GameObject.FindGameObjectWithTag ("UI");
+		GameObject uiObject = GameObject.FindGameObjectWithTag ("UI");
 		// Switches the ad state only when an object tagged UI exists.
-		if (game != null) {
+		if (uiObject != null) {
 			AdConstants.currentState = AdConstants.States.OnLevelsMenu;
 			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdManager> ().ChangeState ();
 		}

@@ -34,11 +34,11 @@ public class TournamentLevelsMenuManager : MainMenuListener {
 			Debug.Log ("enter in tournament teams rankings. " + tournamentTeamsRankingArray.Length);
 			tournamentTeam t = (tournamentTeam) GameConstants.tournamentPlayingTeams[i];
 			tournamentTeamsRankingArray[i].GetComponentInChildren<UISprite>().spriteName = t.name;
-			UILabel[] someArray = tournamentTeamsRankingArray [i].GetComponentsInChildren<UILabel> ();
-			someArray [0].text = t.win.ToString ();
-			someArray [1].text = t.lose.ToString ();
-			someArray [2].text = t.draw.ToString ();
-			someArray [3].text = t.pointss.ToString ();
+			UILabel[] rankingLabels = tournamentTeamsRankingArray [i].GetComponentsInChildren<UILabel> ();
+			rankingLabels [0].text = t.win.ToString ();
+			rankingLabels [1].text = t.lose.ToString ();
+			rankingLabels [2].text = t.draw.ToString ();
+			rankingLabels [3].text = t.pointss.ToString ();
 		}
 		// Rows beyond the team count are hidden.
 		if (tournamentTeamsRankingArray.Length > GameConstants.tournamentPlayingTeams.Count) {
@@ -113,7 +113,7 @@ public class TournamentLevelsMenuManager : MainMenuListener {
 	}
 	public void tournamentRandomTeamSelection()
 	{
-		string[] ufenames = ControllerScript.getArrayOfTeams();
+		string[] teamNames = ControllerScript.getArrayOfTeams();
 
 		if (GameConstants.tournamentPlayingTeams == null) {
 			Debug.Log(" tournament playing teams was null . ");	
@@ -122,17 +122,17 @@ public class TournamentLevelsMenuManager : MainMenuListener {
 		// The host team gets matchNumber 10, outside the rival range 0 to 8.
 		tournamentTeam hostTeam = new tournamentTeam (GameConstants.mySelectedTeam, 0, 10, true, 0, 0, 0, false);
 		GameConstants.tournamentPlayingTeams.Add (hostTeam);
-		ufenames = reshuffle(ufenames);
+		teamNames = reshuffle(teamNames);
 		int count = 0;
 		// Nine rivals are taken from the shuffled list, skipping the player's team; this needs at
 		// least ten names.
 		for (int i=0; i<9; i++) {
-			if(ufenames[count].Equals(GameConstants.mySelectedTeam))
+			if(teamNames[count].Equals(GameConstants.mySelectedTeam))
 			{
 				count++;
 			}
-			tournamentTeam gg = new tournamentTeam (ufenames[count],0, i, false, 0, 0, 0, false);
-			GameConstants.tournamentPlayingTeams.Add (gg);
+			tournamentTeam rivalTeam = new tournamentTeam (teamNames[count],0, i, false, 0, 0, 0, false);
+			GameConstants.tournamentPlayingTeams.Add (rivalTeam);
 			count++;
 		}
 	
