@@ -6,8 +6,7 @@ public class AdManager : MonoBehaviour   // Important Script
 {
 	
 	/// <summary>
-	/// This is a shared static across all AdManager instances, and nothing shown here reads or
-	/// writes it.
+	/// This is a shared static across all AdManager instances, and nothing reads or writes it.
 	/// </summary>
 	static System.Collections.Generic.Dictionary<string,int> adSwitchMap;
 
@@ -46,8 +45,7 @@ public class AdManager : MonoBehaviour   // Important Script
 	{
 		// Unity's float Random.Range includes both ends, so the draw lies in [0, 1]. A threshold
 		// of 1 therefore always passes, and 0 passes only on an exact 0 draw.
-		float randomNumber = Random.Range(0, 1f);
-		return randomNumber;
+		return Random.Range(0, 1f);
 	}
 
 	/// <summary>

@@ -79,7 +79,7 @@ public class KnockoutMatchEndMenuManager : MonoBehaviour
 				// The check keeps the achievement dialog to the first knockout win only.
 				if(AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.WINKNOCKOUT) == false)
 				{
-					GameObject achievementMenu =Instantiate(Resources.Load("SubMenus/AchievementDialog")) as GameObject;
+					Instantiate(Resources.Load("SubMenus/AchievementDialog"));
 	    			AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.WINKNOCKOUT);
 				}
 

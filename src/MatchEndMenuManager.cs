@@ -30,8 +30,6 @@ public class MatchEndMenuManager : MonoBehaviour
 			coinsEarn.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = GameConstants.CoinsEarnQuickMatchWin;
 			
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.CoinsEarnQuickMatchWin);
-			
-			int goalDifference = Camera.main.GetComponent<InGameState>().score_local - Camera.main.GetComponent<InGameState>().score_visiting;
 		}
 
 		team1Label.text = GameConstants.mySelectedTeam;
