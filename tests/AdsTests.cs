@@ -21,7 +21,7 @@ public class AdsTests : World
 		}
 	}
 
-	/// J1: on every screen the first ready ad by priority shows and the rest stay quiet; banners show.
+	/// On every screen the first ready ad by priority shows and the rest stay quiet; banners show.
 	[Fact]
 	public void ScreenChangeShowsTheFirstReadyAdByPriority()
 	{
@@ -45,7 +45,7 @@ public class AdsTests : World
 		Assert.Equal(new[] { "Chartboost interstitial" }, AdNetwork.shown);
 	}
 
-	/// J1: the main-menu banner draw follows bOnMainMenuShowAfterCount, not bOnPlaying.
+	/// The main-menu banner draw follows bOnMainMenuShowAfterCount, not bOnPlaying.
 	[Fact]
 	public void MainMenuBannerFollowsItsOwnThreshold()
 	{
@@ -60,7 +60,7 @@ public class AdsTests : World
 		Assert.True(AdConstants.shouldBannerAdDisplay);
 	}
 
-	/// J1: with ads ready, a failed draw, adVersion 0 and ads turned off each show nothing.
+	/// With ads ready, a failed draw, adVersion 0 and ads turned off each show nothing.
 	[Fact]
 	public void FailedDrawAdVersionZeroAndAdsOffShowNothing()
 	{
@@ -82,7 +82,7 @@ public class AdsTests : World
 		Assert.Null(BannerView.onScreen);
 	}
 
-	/// J2: with ads off, the more-games button opens the developer link, then Chartboost's more games alone.
+	/// With ads off, the more-games button opens the developer link, then Chartboost's more games alone.
 	[Fact]
 	public void MoreGamesButtonWorksWithAdsOff()
 	{
@@ -97,7 +97,7 @@ public class AdsTests : World
 		Assert.Null(Application.openedURL);
 	}
 
-	/// J2: priority 3 is never tried; the feature entry opens the feature link, not its priority string.
+	/// Priority 3 is never tried; the feature entry opens the feature link, not its priority string.
 	[Fact]
 	public void MoreGamesTriesPrioritiesOneAndTwoOnly()
 	{
@@ -110,7 +110,7 @@ public class AdsTests : World
 		Assert.Equal(AdConstants.moreGamesFeatureLink, Application.openedURL);
 	}
 
-	/// J3: each name shows its network; unknown or miscased names do nothing.
+	/// Each name shows its network; unknown or miscased names do nothing.
 	[Fact]
 	public void TestAdsShowsTheNamedNetwork()
 	{
@@ -128,7 +128,7 @@ public class AdsTests : World
 		Assert.Equal(new[] { AdConstants.admobIntersitialId }, InterstitialAd.shown);
 	}
 
-	/// J4: the first call loads, the next shows once per load; HideBannerAds hides the banner, also after a reload.
+	/// The first call loads, the next shows once per load; HideBannerAds hides the banner, also after a reload.
 	[Fact]
 	public void AdmobLoadsThenShowsOncePerLoad()
 	{
@@ -154,7 +154,7 @@ public class AdsTests : World
 		Assert.Null(BannerView.onScreen);
 	}
 
-	/// J4: a failed load shows neither banner nor interstitial.
+	/// A failed load shows neither banner nor interstitial.
 	[Fact]
 	public void AdmobFailedLoadShowsNothing()
 	{
@@ -166,7 +166,7 @@ public class AdsTests : World
 		Assert.Empty(InterstitialAd.shown);
 	}
 
-	/// J21: the break-time dialog runs the levels-menu ads, stops time after its pop-in, and closing resumes it.
+	/// The break-time dialog runs the levels-menu ads, stops time after its pop-in, and closing resumes it.
 	[Fact]
 	public void BreakTimeDialogRunsLevelsMenuAdsAndPausesUntilClosed()
 	{
@@ -184,7 +184,7 @@ public class AdsTests : World
 		Assert.DoesNotContain("RemoveBreakTimeVideoDialog(Clone)", Roots());
 	}
 
-	/// J22: the feature sprite follows the setting; the sliding menu pauses, hides the joystick, shows its buttons, and closing undoes all.
+	/// The feature sprite follows the setting; the sliding menu pauses, hides the joystick, shows its buttons, and closing undoes all.
 	[Fact]
 	public void MoreGamesMenusShowFeatureAndSlide()
 	{
@@ -207,7 +207,7 @@ public class AdsTests : World
 		Assert.All(shown, button => Assert.False(button.activeSelf));
 	}
 
-	/// J22: outside the match the sliding menu opens and closes with no joystick to hide.
+	/// Outside the match the sliding menu opens and closes with no joystick to hide.
 	[Fact]
 	public void SlidingMenuInTheMenuSceneNeedsNoJoystick()
 	{
