@@ -48,7 +48,7 @@ public class MapSelectionMenuListener : MonoBehaviour {
 		if(uiObject != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnMainMenu;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+			uiObject.GetComponent<AdManager>().ChangeState();
 		}
 
 		Instantiate(Resources.Load("Menus/MainMenu"));

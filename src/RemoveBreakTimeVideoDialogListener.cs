@@ -14,7 +14,7 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour {
 		// Switches the ad state only when an object tagged UI exists.
 		if (uiObject != null) {
 			AdConstants.currentState = AdConstants.States.OnLevelsMenu;
-			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdManager> ().ChangeState ();
+			uiObject.GetComponent<AdManager> ().ChangeState ();
 		}
 	}
 

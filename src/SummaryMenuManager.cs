@@ -97,7 +97,7 @@ public class SummaryMenuManager : MonoBehaviour
 			if(uiObject != null)
 			{
 				AdConstants.currentState = AdConstants.States.OnGameover;
-				GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+				uiObject.GetComponent<AdManager>().ChangeState();
 			}
 			Destroy (transform.root.gameObject);
 
